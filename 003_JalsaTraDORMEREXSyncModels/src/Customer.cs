@@ -1,4 +1,5 @@
 using Microsoft.Synchronization.Services;
+using SQLite;
 
 namespace JalsaTra.DORMEREX.Sync.Models
 {
@@ -15,6 +16,7 @@ namespace JalsaTra.DORMEREX.Sync.Models
         private string _City;
         private string _Contact;
 
+        [PrimaryKey, AutoIncrement]
         public int Id
         {
             get

@@ -6,7 +6,7 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using JalsaTra.DORMEREX.Web.Data;
+using JalsaTra.DORMEREX.Sync.Models;
 
 namespace JalsaTra.DORMEREX.Services
 {

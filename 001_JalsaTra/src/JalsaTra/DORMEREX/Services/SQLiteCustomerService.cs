@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-using JalsaTra.DORMEREX.Models;
-using JalsaTra.DORMEREX.Web.Data;
+using JalsaTra.DORMEREX.Sync.Models;
 
 using SQLite;
 
@@ -20,9 +19,8 @@ namespace JalsaTra.DORMEREX.Services
                 // task completes.
                 using (var connector = new SQLiteConnection(App.DBPath))
                 {
-                    // AsEnumerable is lazy, so rows may be read only after the connection above is
-                    // disposed.
-                    return connector.Table<Customer>().AsEnumerable();
+                    // ToList reads the rows here, before the connection above is disposed.
+                    return connector.Table<Customer>().ToList().AsEnumerable();
                 }
             });         
         }

@@ -1,0 +1,27 @@
+// Does the phone host's part: starts the app, then uses each store the way the app's pages would.
+using System;
+using System.Linq;
+using JalsaTra.DORMEREX;
+using JalsaTra.DORMEREX.Sync.Models;
+using SyncStore = JalsaTra.DORMEREX.Sync.Services.SQLiteCustomerService;
+using WebStore = JalsaTra.DORMEREX.Services.SQLiteCustomerService;
+
+static string Show(Customer c) => $"{c.Id} {c.Name}, {c.City}, {c.Contact}";
+
+new App();
+Console.WriteLine("Database: " + App.DBPath);
+
+var local = new WebStore();
+await local.Add(new Customer { Name = "Ana", City = "Lima", Contact = "555-0101" });
+await local.Add(new Customer { Name = "Bo", City = "Oslo", Contact = "555-0102" });
+var all = (await local.GetAll()).ToList();
+foreach (var c in all) Console.WriteLine("001 store: " + Show(c));
+var changed = all.Last();
+changed.City = "Bergen";
+await local.Add(changed);
+Console.WriteLine("001 store, changed: " + Show(await local.Get(changed.Id)));
+
+var sync = new SyncStore();
+Console.WriteLine("002 store, save: " + sync.SaveCustomer(new Customer { Name = "Cy", City = "Quito" }));
+Console.WriteLine($"002 store, delete {all[0].Id}: " + sync.DeleteCustomer(all[0].Id));
+Console.WriteLine("002 store, read: " + Show(sync.GetCustomer(changed.Id)));
