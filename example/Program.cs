@@ -1,7 +1,9 @@
-// Does the phone host's part: starts the app, then uses each store the way the app's pages would.
+// Does the phone host's part: starts the app, then uses each store and the Web API client the way
+// the app's pages would.
 using System;
 using System.Linq;
 using JalsaTra.DORMEREX;
+using JalsaTra.DORMEREX.Services;
 using JalsaTra.DORMEREX.Sync.Models;
 using SyncStore = JalsaTra.DORMEREX.Sync.Services.SQLiteCustomerService;
 using WebStore = JalsaTra.DORMEREX.Services.SQLiteCustomerService;
@@ -25,3 +27,14 @@ var sync = new SyncStore();
 Console.WriteLine("002 store, save: " + sync.SaveCustomer(new Customer { Name = "Cy", City = "Quito" }));
 Console.WriteLine($"002 store, delete {all[0].Id}: " + sync.DeleteCustomer(all[0].Id));
 Console.WriteLine("002 store, read: " + Show(sync.GetCustomer(changed.Id)));
+
+ICustomerService web = new CustomerService();
+await web.Add(new Customer { Name = "Di", City = "Accra", Contact = "555-0201" });
+await web.Add(new Customer { Name = "Ed", City = "Riga", Contact = "555-0202" });
+var remote = (await web.GetAll()).ToList();
+foreach (var c in remote) Console.WriteLine("Web API: " + Show(c));
+var moved = remote.Last();
+moved.City = "Tartu";
+await web.Update(moved);
+await web.Delete(remote[0].Id);
+foreach (var c in await web.GetAll()) Console.WriteLine("Web API, after update and delete: " + Show(c));
