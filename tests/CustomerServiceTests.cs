@@ -6,18 +6,17 @@ using Xunit;
 
 namespace JalsaTra.DORMEREX.Tests
 {
-    // Needs the customers Web API: run through stubs/with-api.sh, as the README does.
+    // Needs the customers Web API, fresh: run through stubs/with-api.sh, as the README does.
     public class CustomerServiceTests
     {
         [Fact]
         public async Task ListsReadsAddsUpdatesAndDeletesOverHttp()
         {
             ICustomerService service = new CustomerService();
-            var before = (await service.GetAll()).Select(c => c.Id).ToList();
             await service.Add(new Customer { Name = "Ana", City = "Lima", Contact = "555-0101" });
             await service.Add(new Customer { Name = "Bo", City = "Oslo", Contact = "555-0102" });
 
-            var added = (await service.GetAll()).Where(c => !before.Contains(c.Id)).ToList();
+            var added = (await service.GetAll()).ToList();
             Assert.Equal(new[] { "Ana", "Bo" }, added.Select(c => c.Name));
             var bo = await service.Get(added[1].Id);
             Assert.Equal("Oslo", bo.City);

@@ -23,7 +23,7 @@ app.MapPost("/api/Customers", (JsonObject customer) =>
         if (id == 0)
         {
             // As the database's identity column would give it.
-            id = customers.Count == 0 ? 1 : customers.Keys.Max() + 1;
+            id = customers.Keys.LastOrDefault() + 1;
             customer["Id"] = id;
         }
         customers[id] = customer;
