@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using JalsaTra.DORMEREX.Services;
 using JalsaTra.DORMEREX.Sync.Models;
@@ -20,6 +21,7 @@ namespace JalsaTra.DORMEREX.Tests
             Assert.Equal(new[] { "Ana", "Bo" }, added.Select(c => c.Name));
             var bo = await service.Get(added[1].Id);
             Assert.Equal("Oslo", bo.City);
+            await Assert.ThrowsAsync<HttpRequestException>(() => service.Add(bo));
 
             bo.City = "Bergen";
             await service.Update(bo);
@@ -27,6 +29,7 @@ namespace JalsaTra.DORMEREX.Tests
 
             await service.Delete(bo.Id);
             Assert.DoesNotContain(bo.Id, (await service.GetAll()).Select(c => c.Id));
+            await Assert.ThrowsAsync<HttpRequestException>(() => service.Delete(bo.Id));
         }
     }
 }

@@ -34,8 +34,9 @@ namespace JalsaTra.DORMEREX.Tests
         public async Task WebStoreAddsListsAndChangesCustomers()
         {
             var store = new WebStore();
-            await store.Add(new Customer { Name = "Ana", City = "Lima" });
+            Assert.Equal("Success", await store.Add(new Customer { Name = "Ana", City = "Lima" }));
             await store.Add(new Customer { Name = "Bo", City = "Oslo" });
+            Assert.Equal("This customer was not saved.", await store.Add(null));
 
             var all = (await store.GetAll()).ToList();
             Assert.Equal(new[] { "Ana", "Bo" }, all.Select(c => c.Name));

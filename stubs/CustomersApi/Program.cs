@@ -26,6 +26,7 @@ app.MapPost("/api/Customers", (JsonObject customer) =>
             id = customers.Keys.LastOrDefault() + 1;
             customer["Id"] = id;
         }
+        if (customers.ContainsKey(id)) return Results.Conflict();
         customers[id] = customer;
         return Results.Created($"/api/Customers/{id}", customer);
     }

@@ -24,9 +24,9 @@ namespace JalsaTra.DORMEREX.Services
 
         public async Task<IEnumerable<Customer>> GetAll()
         {
-            // The status code is not checked, so an error response body is still handed to the
-            // deserializer.
+            // An error status throws here, before its body reaches the deserializer.
             HttpResponseMessage response = await _client.GetAsync(ServiceUrl);
+            response.EnsureSuccessStatusCode();
             DataContractJsonSerializer jsonSerializer = CreateDataContractJsonSerializer(typeof(Customer[]));
             Stream stream = await response.Content.ReadAsStreamAsync();
             return (Customer[])jsonSerializer.ReadObject(stream);
@@ -35,6 +35,7 @@ namespace JalsaTra.DORMEREX.Services
         public async Task<Customer> Get(int id)
         {
             HttpResponseMessage response = await _client.GetAsync(string.Format("{0}/{1}", ServiceUrl, id));
+            response.EnsureSuccessStatusCode();
             DataContractJsonSerializer jsonSerializer = CreateDataContractJsonSerializer(typeof(Customer));
             Stream stream = await response.Content.ReadAsStreamAsync();
             return (Customer)jsonSerializer.ReadObject(stream);
@@ -44,13 +45,15 @@ namespace JalsaTra.DORMEREX.Services
         {
             string json = Serialize(item);
             var content = new StringContent(json, Encoding.UTF8, "application/json");
-            // The response is not inspected, so a rejected POST completes without an error.
+            // A rejected POST throws, so the task faults.
             HttpResponseMessage response = await _client.PostAsync(ServiceUrl, content);
+            response.EnsureSuccessStatusCode();
         }
 
         public async Task Delete(int id)
         {
             HttpResponseMessage response = await _client.DeleteAsync(string.Format("{0}/{1}", ServiceUrl, id));
+            response.EnsureSuccessStatusCode();
         }
 
         public async Task Update(Customer item)
@@ -59,6 +62,7 @@ namespace JalsaTra.DORMEREX.Services
             var content = new StringContent(json, Encoding.UTF8, "application/json");
             // The URL takes its key from item.Id, which has to match the record being replaced.
             HttpResponseMessage response = await _client.PutAsync(string.Format("{0}/{1}", ServiceUrl, item.Id), content);
+            response.EnsureSuccessStatusCode();
         }
 
         /// <summary>

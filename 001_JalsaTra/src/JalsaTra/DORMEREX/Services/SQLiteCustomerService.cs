@@ -37,7 +37,7 @@ namespace JalsaTra.DORMEREX.Services
             });
         }
 
-        public Task Add(Customer item)
+        public Task<string> Add(Customer item)
         {
             return Task.Factory.StartNew(() =>
             {
@@ -76,6 +76,7 @@ namespace JalsaTra.DORMEREX.Services
                         msg = "This customer was not saved.";
                     }
                 }
+                return msg;
 
             });
         }
