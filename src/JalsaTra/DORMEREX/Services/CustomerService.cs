@@ -75,8 +75,7 @@ namespace JalsaTra.DORMEREX.Services
             {
                 DateTimeFormat = new DateTimeFormat("yyyy-MM-ddTHH:mm:ss.fffffffZ")
             };
-            var serializer = new DataContractJsonSerializer(type, settings);
-            return serializer;
+            return new DataContractJsonSerializer(type, settings);
         }
 
         private string Serialize(Customer item)

@@ -57,11 +57,11 @@ namespace JalsaTra.DORMEREX.Services
                             customer.City = item.City;
                             customer.Contact = item.Contact;
                             // Update matches the row by its primary key.
-                            var state = connector.Update(customer);
+                            connector.Update(customer);
                         }
                         else
                         {
-                            var state = connector.Insert(new Customer()
+                            connector.Insert(new Customer()
                             {
                                 Id = item.Id,
                                 Name = item.Name,

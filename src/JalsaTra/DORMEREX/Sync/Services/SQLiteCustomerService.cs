@@ -35,7 +35,6 @@ namespace JalsaTra.DORMEREX.Sync.Services
             {
                 try
                 {
-                    int i;
                     // An id with no stored row takes the insert path, which does not copy
                     // customer.Id.
                     var existingCustomer = conn.Table<Customer>().SingleOrDefault(c => c.Id == customer.Id);
@@ -48,12 +47,11 @@ namespace JalsaTra.DORMEREX.Sync.Services
                         // a soft-deleted customer restores it.
                         existingCustomer.IsDirty = true;
                         existingCustomer.IsTombstone = false;
-                        i = conn.Update(existingCustomer);
+                        conn.Update(existingCustomer);
                     }
                     else
                     {
-                        i =
-                            conn.Insert(new Customer
+                        conn.Insert(new Customer
                             {
                                 Name = customer.Name,
                                 City = customer.City,
