@@ -6,27 +6,27 @@ using JalsaTra.DORMEREX;
 using JalsaTra.DORMEREX.Services;
 using JalsaTra.DORMEREX.Sync.Models;
 using SyncStore = JalsaTra.DORMEREX.Sync.Services.SQLiteCustomerService;
-using WebStore = JalsaTra.DORMEREX.Services.SQLiteCustomerService;
+using LocalStore = JalsaTra.DORMEREX.Services.SQLiteCustomerService;
 
 static string Show(Customer c) => $"{c.Id} {c.Name}, {c.City}, {c.Contact}";
 
 new App();
 Console.WriteLine("Database: " + App.DBPath);
 
-var local = new WebStore();
+var local = new LocalStore();
 await local.Add(new Customer { Name = "Ana", City = "Lima", Contact = "555-0101" });
 await local.Add(new Customer { Name = "Bo", City = "Oslo", Contact = "555-0102" });
 var all = (await local.GetAll()).ToList();
-foreach (var c in all) Console.WriteLine("001 store: " + Show(c));
+foreach (var c in all) Console.WriteLine("Local store: " + Show(c));
 var changed = all.Last();
 changed.City = "Bergen";
 await local.Add(changed);
-Console.WriteLine("001 store, changed: " + Show(await local.Get(changed.Id)));
+Console.WriteLine("Local store, changed: " + Show(await local.Get(changed.Id)));
 
 var sync = new SyncStore();
-Console.WriteLine("002 store, save: " + sync.SaveCustomer(new Customer { Name = "Cy", City = "Quito" }));
-Console.WriteLine($"002 store, delete {all[0].Id}: " + sync.DeleteCustomer(all[0].Id));
-Console.WriteLine("002 store, read: " + Show(sync.GetCustomer(changed.Id)));
+Console.WriteLine("Sync store, save: " + sync.SaveCustomer(new Customer { Name = "Cy", City = "Quito" }));
+Console.WriteLine($"Sync store, delete {all[0].Id}: " + sync.DeleteCustomer(all[0].Id));
+Console.WriteLine("Sync store, read: " + Show(sync.GetCustomer(changed.Id)));
 
 ICustomerService web = new CustomerService();
 await web.Add(new Customer { Name = "Di", City = "Accra", Contact = "555-0201" });

@@ -7,7 +7,7 @@ using JalsaTra.DORMEREX.Sync.Models;
 using SQLite;
 using Xunit;
 using SyncStore = JalsaTra.DORMEREX.Sync.Services.SQLiteCustomerService;
-using WebStore = JalsaTra.DORMEREX.Services.SQLiteCustomerService;
+using LocalStore = JalsaTra.DORMEREX.Services.SQLiteCustomerService;
 
 // App.DBPath is static, so the tests that set it run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,9 +31,9 @@ namespace JalsaTra.DORMEREX.Tests
         }
 
         [Fact]
-        public async Task WebStoreAddsListsAndChangesCustomers()
+        public async Task LocalStoreAddsListsAndChangesCustomers()
         {
-            var store = new WebStore();
+            var store = new LocalStore();
             Assert.Equal("Success", await store.Add(new Customer { Name = "Ana", City = "Lima" }));
             await store.Add(new Customer { Name = "Bo", City = "Oslo" });
             Assert.Equal("This customer was not saved.", await store.Add(null));
