@@ -1,5 +1,5 @@
-// Does the phone host's part: starts the app, then uses each store and the Web API client the way
-// the app's pages would.
+// Stand-in for the phone's host, which no machine here runs: starts the app, then uses each store
+// and the Web API client the way the app's pages would.
 using System;
 using System.Linq;
 using JalsaTra.DORMEREX;
